@@ -8,8 +8,8 @@ departments = dict(pair.split(":", 1) for pair in sys.argv[2:])
 
 class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
-        body = json.loads(self.rfile.read(int(self.headers.get("Content-Length", 0))) or "{}")
-        key = departments.get(body.get("store_department_id") or "")
+        body = json.loads(self.rfile.read(int(self.headers["Content-Length"])))
+        key = departments.get(body.get("store_department_id"))
         if not self.headers.get("Authorization", "").startswith("Bearer "):
             status, answer = 401, {"detail": "No bearer token."}
         elif key is None:
